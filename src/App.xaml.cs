@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 using Newtonsoft.Json;
 using Preppy_Mobile.Serializer;
 using Preppy_Mobile.Pages.Home.TutorialPopUp;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using Preppy_Mobile.Controller.Calculation;
 

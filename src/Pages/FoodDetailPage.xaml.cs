@@ -1,8 +1,6 @@
 using ZXing.Net.Mobile.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Plugin.Media;
-using Plugin.Media.Abstractions;
 using System;
 using ZXing;
 using ZXing.Common;

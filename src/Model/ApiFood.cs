@@ -1,0 +1,6 @@
+namespace Preppy_Mobile.Model
+{
+    public class ApiFood
+    {
+    }
+}
