@@ -1,4 +1,5 @@
 using Preppy_Mobile.Pages.Home.Popups.ExpiringPopup;
+using Rg.Plugins.Popup.Services;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -13,6 +14,7 @@ namespace Preppy_Mobile.Pages
         public FoodOverview()
         {
             InitializeComponent();
+            _expiringPopup = new ExpiringPopupPage();
         }
 
         private void ContentPage_Appearing(object sender, EventArgs e)
@@ -35,6 +37,11 @@ namespace Preppy_Mobile.Pages
                 f.newEntry = false;
                 Controller.Calculation.GlobalCalculation.reculculateEverything();
                 Navigation.PushAsync(f);
+                // The warning shows above the opened item.
+                if (f.selectedFoodItem.expiring)
+                {
+                    PopupNavigation.Instance.PushAsync(_expiringPopup);
+                }
             }
         }
 

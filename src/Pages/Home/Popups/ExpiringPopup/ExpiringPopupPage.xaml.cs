@@ -1,3 +1,4 @@
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -12,6 +13,11 @@ namespace Preppy_Mobile.Pages.Home.Popups.ExpiringPopup
         public ExpiringPopupPage()
         {
             InitializeComponent();
+        }
+
+        async void b_ok_ClickedAsync(object sender, System.EventArgs e)
+        {
+            await PopupNavigation.Instance.PopAsync();
         }
     }
 }
