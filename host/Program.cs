@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Preppy_Mobile.Controller.Settings;
 using Preppy_Mobile.Platform;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
@@ -13,6 +14,8 @@ namespace Preppy_Mobile.Host
         {
             PhonePlatform.Init();
             DependencyService.Register<IFileHelper, FileHelper>();
+            GlobalSettings.foodFactsApiUrl = Environment.GetEnvironmentVariable("FOOD_FACTS_API_URL") ?? GlobalSettings.foodFactsApiUrl;
+            GlobalSettings.foodSearchApiUrl = Environment.GetEnvironmentVariable("FOOD_SEARCH_API_URL") ?? GlobalSettings.foodSearchApiUrl;
             var app = new App();
             PhonePlatform.LoadApplication(app);
             return app;

@@ -7,6 +7,7 @@ using RestSharp;
 using System.Collections.Generic;
 using Plugin.Connectivity;
 using Preppy_Mobile.Model;
+using Preppy_Mobile.Controller.Settings;
 
 namespace Preppy_Mobile.Http
 {
@@ -21,7 +22,7 @@ namespace Preppy_Mobile.Http
                 return new Food();
             }
 
-            RestClient restClient = new RestClient("https://world.openfoodfacts.org");
+            RestClient restClient = new RestClient(GlobalSettings.foodFactsApiUrl);
             RestRequest request = new RestRequest($"/api/v0/product/{barcode}.json", Method.GET);
             request.AddUrlSegment("barcode", barcode);
             string apiObject = restClient.Execute(request).Content;
@@ -136,10 +137,9 @@ namespace Preppy_Mobile.Http
         //Retrieves the Calories for the Whole Quantity of a Product
         public static int calculateCaloriesForWholeQuantityOfProduct(int caloriesQuantity, int apiCalories, int caloriesAllQuantity)
         {
-            // Integer division truncates: 250 / 100 gives 2, so 400 kcal per 100 g scales to 800.
+            // Multiplies before it divides, so 400 kcal per 100 g in a 250 g pack gives 1000.
             // A zero reference quantity throws DivideByZeroException.
-            int caloriesQuantityMultiplier = caloriesAllQuantity / caloriesQuantity;
-            int calories = apiCalories * caloriesQuantityMultiplier;
+            int calories = apiCalories * caloriesAllQuantity / caloriesQuantity;
             return calories;
         }
 
@@ -154,7 +154,7 @@ namespace Preppy_Mobile.Http
 
         internal static dynamic queryFoodByBarcode(long barcode)
         {
-            RestClient restClient = new RestClient("https://world.openfoodfacts.org");
+            RestClient restClient = new RestClient(GlobalSettings.foodFactsApiUrl);
             RestRequest request = new RestRequest("/api/v0/product/{barcode}.json", Method.GET);
             request.AddUrlSegment("barcode", barcode);
 
@@ -172,17 +172,18 @@ namespace Preppy_Mobile.Http
         }
 
         /// <summary>
-        /// The search term and branded flag fill the URL placeholders.
+        /// The search term and branded flag go into the query string.
         /// </summary>
         public static void queryFoodByName(string searchItem, bool searchForBrandItems = false)
         {
-            RestClient restClient = new RestClient("https://www.nutritionix.com");
-            RestRequest request = new RestRequest("/track-api/v2/search/instant?branded={branded}&common=true&query={id}&self=false", Method.GET);
-            request.AddUrlSegment("id", searchItem);
-            request.AddUrlSegment("branded", searchForBrandItems ? "true" : "false");
+            RestClient restClient = new RestClient(GlobalSettings.foodSearchApiUrl);
+            RestRequest request = new RestRequest("/track-api/v2/search/instant?common=true&self=false", Method.GET);
+            request.AddQueryParameter("query", searchItem);
+            request.AddQueryParameter("branded", searchForBrandItems ? "true" : "false");
 
             // Returns before the response arrives; results are only written to the console.
-            restClient.ExecuteAsync<List<dynamic>>(request, r => {
+            // The answer is an object, read from its content below.
+            restClient.ExecuteAsync(request, r => {
                 if (r.ResponseStatus == ResponseStatus.Error)
                 {
                     Console.WriteLine($"{r.StatusCode} - {r.StatusDescription}");

@@ -15,5 +15,10 @@ namespace Preppy_Mobile.Controller.Settings
         /*  Settings for Notification-Class  */
         public static DateTime timeToCheckForExpiredItems = new DateTime(2000, 1, 1, 10, 0, 0);
 
+
+        /*  Settings for the web APIs of FoodRequests  */
+        public static string foodFactsApiUrl = "https://world.openfoodfacts.org";
+        public static string foodSearchApiUrl = "https://www.nutritionix.com";
+
     }
 }
