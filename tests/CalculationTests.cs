@@ -35,7 +35,7 @@ namespace Tests
             Assert.Equal("Add water to your reserves", App._vm.waterReservesHint);
             Assert.Equal("Add people to your household", App._vm.peopleHint);
 
-            App._vm.foodList.Add(new Food { calories = 500 });
+            App._vm.foodList.Add(new Food { calories = 500, expirationDate = DateTime.Today });
             App._vm.waterList.Add(new Water { amountInLiter = 3 });
             App._vm.personList.Add(new Person());
             GlobalCalculation.reculculateEverything();
@@ -43,7 +43,7 @@ namespace Tests
             Assert.Equal("Your 3 liters of water last your household 1 days", App._vm.waterReservesHint);
             Assert.Equal("Your household consists of 1 person", App._vm.peopleHint);
 
-            App._vm.foodList.Add(new Food { calories = 700 });
+            App._vm.foodList.Add(new Food { calories = 700, expirationDate = DateTime.Today });
             App._vm.waterList.Add(new Water { amountInLiter = 9 });
             App._vm.personList.Add(new Person());
             GlobalCalculation.reculculateEverything();
