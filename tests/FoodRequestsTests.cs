@@ -28,17 +28,19 @@ namespace Tests
             Assert.Equal("Article not found!", FoodRequests.createFoodObjectFromApiObject(Product("")).name);
         }
 
-        [Fact]
-        public void QueryByNamePrintsTheNamesFound()
+        [Theory]
+        [InlineData("", "rice", new[] { "API sent these items: ", "Rice pudding", "Wholegrain rice" })]
+        [InlineData("/unknown", "rice", new[] { "API sent these items: " })]
+        public void QueryByNamePrintsTheNamesFound(string path, string searchItem, string[] printed)
         {
-            GlobalSettings.foodSearchApiUrl = ScanTests.ApiUrl;
+            GlobalSettings.foodSearchApiUrl = ScanTests.ApiUrl + path;
             var console = new StringWriter();
             TextWriter original = Console.Out;
             Console.SetOut(console);
             try
             {
-                FoodRequests.queryFoodByName("rice");
-                for (int i = 0; i < 100 && !console.ToString().Contains("Wholegrain rice"); i++)
+                FoodRequests.queryFoodByName(searchItem);
+                for (int i = 0; i < 100 && !console.ToString().Contains(printed[^1]); i++)
                 {
                     Thread.Sleep(100);
                 }
@@ -47,7 +49,7 @@ namespace Tests
             {
                 Console.SetOut(original);
             }
-            Assert.Equal(new[] { "API sent these items: ", "Rice pudding", "Wholegrain rice" }, console.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Equal(printed, console.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }

@@ -73,6 +73,14 @@ namespace Tests
         }
 
         [Fact]
+        public void GoingBackWithoutScanningStopsTheScanner()
+        {
+            _foodTab.PopAsync();
+
+            Assert.False(_camera.IsScanning);
+        }
+
+        [Fact]
         public void CodeOfAnotherFormatIsNotRead()
         {
             Show(BarcodeFormat.QR_CODE, "4001234000015");

@@ -190,8 +190,9 @@ namespace Preppy_Mobile.Http
                 }
                 else if (r.ResponseStatus == ResponseStatus.Completed)
                 {
+                    // An answer without the common array lists no names.
                     List<string> listOfFoodNames =
-                        JObject.Parse(r.Content)["common"].Select(p => (string)p["food_name"]).ToList();
+                        (JObject.Parse(r.Content)["common"] ?? new JArray()).Select(p => (string)p["food_name"]).ToList();
 
                     Console.WriteLine("API sent these items: ");
                     foreach (var items in listOfFoodNames)

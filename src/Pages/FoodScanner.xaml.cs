@@ -33,6 +33,12 @@ namespace Preppy_Mobile.Pages
             base.OnAppearing();
         }
 
+        protected override void OnDisappearing()
+        {
+            scannerView.IsScanning = false;
+            base.OnDisappearing();
+        }
+
         private void ScannerOverlay_FlashButtonClicked(Button sender, EventArgs e)
         {
             scannerView.ToggleTorch();
