@@ -42,7 +42,7 @@ namespace Preppy_Mobile
             {
                 _vm = new ViewModel.PreppyViewModel();
             }
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             _tutorialPopup = new TutorialPopupPage();
             // firstRun is cleared only in memory here. It persists once OnSleep or a detail page
             // writes the save file.

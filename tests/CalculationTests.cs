@@ -30,7 +30,7 @@ namespace Tests
         [Fact]
         public void HintsForEmptyOneAndSeveralEntries()
         {
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             Assert.Equal("Add food to your reserves", App._vm.foodReservesHint);
             Assert.Equal("Add water to your reserves", App._vm.waterReservesHint);
             Assert.Equal("Add people to your household", App._vm.peopleHint);
@@ -38,7 +38,7 @@ namespace Tests
             App._vm.foodList.Add(new Food { calories = 500, expirationDate = DateTime.Today });
             App._vm.waterList.Add(new Water { amountInLiter = 3 });
             App._vm.personList.Add(new Person());
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             Assert.Equal("You have 1 food item with 500 calories", App._vm.foodReservesHint);
             Assert.Equal("Your 3 liters of water last your household 1 days", App._vm.waterReservesHint);
             Assert.Equal("Your household consists of 1 person", App._vm.peopleHint);
@@ -46,7 +46,7 @@ namespace Tests
             App._vm.foodList.Add(new Food { calories = 700, expirationDate = DateTime.Today });
             App._vm.waterList.Add(new Water { amountInLiter = 9 });
             App._vm.personList.Add(new Person());
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             Assert.Equal("You have 2 food items with 1200 calories", App._vm.foodReservesHint);
             Assert.Equal("Your 12 liters of water last your household 3 days", App._vm.waterReservesHint);
             Assert.Equal("Your household consists of 2 people", App._vm.peopleHint);
@@ -66,7 +66,7 @@ namespace Tests
             App._vm.foodList = null;
             App._vm.waterList = null;
             App._vm.personList = null;
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             Assert.Equal("Please enter your food supplies", App._vm.foodReservesHint);
             Assert.Equal("Please enter your water supplies", App._vm.waterReservesHint);
             Assert.Equal("Please add people", App._vm.peopleHint);

@@ -26,7 +26,7 @@ namespace Preppy_Mobile.MockData
                 new Person { name = "Alex" },
                 new Person { name = "Sam" }
             };
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
         }
 
         public static void deleteAllData()
@@ -34,7 +34,7 @@ namespace Preppy_Mobile.MockData
             App._vm.foodList = new ObservableCollection<Food>();
             App._vm.waterList = new ObservableCollection<Water>();
             App._vm.personList = new ObservableCollection<Person>();
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
         }
     }
 }

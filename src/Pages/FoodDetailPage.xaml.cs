@@ -78,7 +78,7 @@ namespace Preppy_Mobile.Pages
             }
             // Totals are recalculated and everything saved on every exit from this page, so edits
             // survive without waiting for OnSleep.
-            GlobalCalculation.reculculateEverything();
+            GlobalCalculation.recalculateEverything();
             XStorage.WriteStorageFile<Preppy_Mobile.ViewModel.PreppyViewModel>(JsonConvert.SerializeObject(App._vm), "Savefile.json");         
         }
     }

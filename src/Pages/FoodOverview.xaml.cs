@@ -35,7 +35,7 @@ namespace Preppy_Mobile.Pages
                 var f = new FoodDetailPage();
                 f.selectedFoodItem = lv_foodList.SelectedItem as Model.Food;
                 f.newEntry = false;
-                Controller.Calculation.GlobalCalculation.reculculateEverything();
+                Controller.Calculation.GlobalCalculation.recalculateEverything();
                 Navigation.PushAsync(f);
                 // The warning shows above the opened item.
                 if (f.selectedFoodItem.expiring)
@@ -53,7 +53,7 @@ namespace Preppy_Mobile.Pages
             f.newEntry = true;
             f.cameByBarcodeScan = false;
 
-            Controller.Calculation.GlobalCalculation.reculculateEverything();
+            Controller.Calculation.GlobalCalculation.recalculateEverything();
 
             await Navigation.PushAsync(f);
         }

@@ -2,7 +2,7 @@ namespace Preppy_Mobile.Controller.Calculation
 {
     public class GlobalCalculation
     {
-        public static void reculculateEverything()
+        public static void recalculateEverything()
         {
             // Runs in a fixed order: people, then food and its expiry notifications, then water.
             PeopleCalculation.calculatePeople();
