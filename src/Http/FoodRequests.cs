@@ -25,9 +25,7 @@ namespace Preppy_Mobile.Http
             RestClient restClient = new RestClient(GlobalSettings.foodFactsApiUrl);
             RestRequest request = new RestRequest($"/api/v0/product/{barcode}.json", Method.GET);
             request.AddUrlSegment("barcode", barcode);
-            string apiObject = restClient.Execute(request).Content;
-
-            return createFoodObjectFromApiObject(apiObject);
+            return createFoodObjectFromApiObject(restClient.Execute(request).Content);
         }
 
         //Parse API Object with JSON Parser
@@ -37,11 +35,8 @@ namespace Preppy_Mobile.Http
 
             try
             {
-                string productName = createProductName(json);
-                food.name = productName;
-
-                int calories = createProductCalories(json);
-                food.calories = calories;
+                food.name = createProductName(json);
+                food.calories = createProductCalories(json);
             }
             catch (Exception)
             {
@@ -139,8 +134,7 @@ namespace Preppy_Mobile.Http
         {
             // Multiplies before it divides, so 400 kcal per 100 g in a 250 g pack gives 1000.
             // A zero reference quantity throws DivideByZeroException.
-            int calories = apiCalories * caloriesAllQuantity / caloriesQuantity;
-            return calories;
+            return apiCalories * caloriesAllQuantity / caloriesQuantity;
         }
 
         //Private variable for matching all non-digit characters

@@ -32,8 +32,7 @@ namespace Preppy_Mobile.Pages.Home.TutorialPopUp
 			try
 			{
 				// Use specified time
-				var duration = TimeSpan.FromSeconds(.2);
-				Vibration.Vibrate(duration);
+				Vibration.Vibrate(TimeSpan.FromSeconds(.2));
 
 
 			}
@@ -66,8 +65,7 @@ namespace Preppy_Mobile.Pages.Home.TutorialPopUp
 			try
 			{
 				// Use specified time
-				var duration = TimeSpan.FromSeconds(.2);
-				Vibration.Vibrate(duration);
+				Vibration.Vibrate(TimeSpan.FromSeconds(.2));
 
 
 			}
